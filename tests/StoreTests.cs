@@ -1,0 +1,56 @@
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in's state is static.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class StoreTests {
+	public StoreTests() {
+		Screen.width = 1280;
+		Screen.height = 720;
+		Application.loadedLevelName = null;
+		Program.BuildStore();
+	}
+
+	static void Intro() {
+		for (int i = 0; i < 180; i++)
+			Engine.Frame(new Vector2(), false);
+	}
+
+	static Rect RectOf(string name) {
+		return GameObject.Find(name).guiTexture.GetScreenRect();
+	}
+
+	static string Size(string name) {
+		Rect r = RectOf(name);
+		return $"{r.width:0}x{r.height:0}";
+	}
+
+	[Fact]
+	public void StoreScreenOpens() {
+		Engine.Frame(new Vector2(), false);
+		Assert.Equal("213x60", Size("home"));
+		foreach (string product in new[] { "Noads", "trucks", "levels" })
+			Assert.Equal("284x320", Size(product));
+		Assert.Equal("320x72", Size("title"));
+		Intro();
+		string targets = "title .79 innerbox .079 home .12 mgames .12 facebook .06 lvltext .67 leveltext .75 lBorad 0 google .09 Achievements 0 completetext .2 Noads .24 trucks .24 levels .24 lock1 .25 lock2 .25 lock3 .25";
+		string[] t = targets.Split(' ');
+		for (int i = 0; i < t.Length; i += 2)
+			Assert.Equal(float.Parse(t[i + 1], CultureInfo.InvariantCulture), GameObject.Find(t[i]).transform.position.y);
+		Assert.Equal(1, GameObject.Find("BG").guiTexture.color.a);
+		Assert.Equal(1, GameObject.Find("title").guiTexture.color.a);
+		Assert.Equal(new Vector3(.1f, .1f, 0), GameObject.Find("title").transform.localScale);
+	}
+
+	[Fact]
+	public void HomeLoadsMenu() {
+		Intro();
+		Program.Tap(new Vector2(100, 600));
+		Assert.Null(Application.loadedLevelName);
+		Rect home = RectOf("home");
+		Program.Tap(new Vector2(home.x + 1, home.y + 1));
+		Assert.Equal("Menu", Application.loadedLevelName);
+	}
+}
