@@ -1,5 +1,6 @@
 // The start: does the engine's part of loading a screen, then feeds it presses.
 //   store WIDTHxHEIGHT [X,Y ...]
+//   gear WIDTHxHEIGHT LEVEL [X1,Y1-X2,Y2 ...]
 using System;
 using System.Linq;
 using UnityEngine;
@@ -9,6 +10,18 @@ public static class Program {
 		string[] size = args[1].Split('x');
 		Screen.width = int.Parse(size[0]);
 		Screen.height = int.Parse(size[1]);
+		if (args[0] == "gear") {
+			GameObject lever = BuildGear(int.Parse(args[2]));
+			Engine.Frame(new Vector2(), false);
+			PrintLever(lever);
+			foreach (string a in args.Skip(3)) {
+				Console.WriteLine("drag " + a);
+				string[] ends = a.Split('-');
+				Drag(Point(ends[0]), Point(ends[1]));
+				PrintLever(lever);
+			}
+			return;
+		}
 		BuildStore();
 		// The intro's last slide ends two seconds in.
 		for (int i = 0; i < 180; i++)
@@ -37,6 +50,24 @@ public static class Program {
 			x += i < 2 ? 1 / 6f : 1 / 4.5f;
 		}
 		new GameObject("Store").AddComponent<Store>();
+	}
+
+	// The slot, and in front of it the lever, which changetexture moves.
+	public static GameObject BuildGear(int level) {
+		GameObject.scene.Clear();
+		JControlledCar.currentlevel = level;
+		GameObject slot = Add("gearset", 0, 0, 0);
+		slot.AddComponent<GUITexture>();
+		GameObject lever = Add("gear", 0, 0, 1);
+		changetexture gear = lever.AddComponent<changetexture>();
+		gear.gear = lever;
+		gear.gearset = slot.guiTexture;
+		return lever;
+	}
+
+	static void PrintLever(GameObject lever) {
+		GUITexture t = lever.guiTexture;
+		Console.WriteLine("lever " + t.texture.name + " " + Pixels(t.GetScreenRect()) + " swipegear " + changetexture.swipegear);
 	}
 
 	static GameObject Add(string name, float x, float y, float z) {
