@@ -140,6 +140,10 @@ public class Store : MonoBehaviour {
 		if (Input.GetMouseButton (0)) {
 			MovementControl(Input.mousePosition);
 		}
+		else {
+			onTimeclick=false;
+			mgamesclicked=false;
+		}
 	}
 	
 	void OnDisable(){
@@ -158,15 +162,26 @@ public class Store : MonoBehaviour {
 		// already owned.
 		if(noads.GetScreenRect().Contains(position) && !onTimeclick && lockTex1.gameObject.activeInHierarchy)
 		{
+			onTimeclick=true;
+			if(Billing.Purchase(skus[0]))
+				lockTex1.gameObject.SetActive(false);
 		}
 		if(trucks.GetScreenRect().Contains(position) && !onTimeclick && lockTex2.gameObject.activeInHierarchy)
 		{
+			onTimeclick=true;
+			if(Billing.Purchase(skus[1]))
+				lockTex2.gameObject.SetActive(false);
 		}
 		if(levels.GetScreenRect().Contains(position) && !onTimeclick && lockTex3.gameObject.activeInHierarchy)
 		{
+			onTimeclick=true;
+			if(Billing.Purchase(skus[2]))
+				lockTex3.gameObject.SetActive(false);
 		}
 		if(mgames.GetScreenRect().Contains(position) && !mgamesclicked)
 		{
+			mgamesclicked=true;
+			Application.OpenURL("market://search?q=pub:calvivia");
 		}
 
 	}

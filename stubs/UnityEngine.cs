@@ -112,6 +112,7 @@ namespace UnityEngine {
 			loadedLevelName = name;
 			Console.WriteLine("LoadLevel " + name);
 		}
+		public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
 	}
 
 	public static class Engine {

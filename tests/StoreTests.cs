@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -6,16 +8,29 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class StoreTests {
+	StringWriter output = new StringWriter();
+
 	public StoreTests() {
 		Screen.width = 1280;
 		Screen.height = 720;
 		Application.loadedLevelName = null;
+		Billing.paid = false;
+		Console.SetOut(output);
 		Program.BuildStore();
 	}
 
 	static void Intro() {
 		for (int i = 0; i < 180; i++)
 			Engine.Frame(new Vector2(), false);
+	}
+
+	int Count(string text) {
+		return output.ToString().Split(text).Length - 1;
+	}
+
+	static void TapOn(string name) {
+		Rect r = RectOf(name);
+		Program.Tap(new Vector2(r.x + 1, r.y + 1));
 	}
 
 	static Rect RectOf(string name) {
@@ -49,8 +64,33 @@ public class StoreTests {
 		Intro();
 		Program.Tap(new Vector2(100, 600));
 		Assert.Null(Application.loadedLevelName);
-		Rect home = RectOf("home");
-		Program.Tap(new Vector2(home.x + 1, home.y + 1));
+		TapOn("home");
 		Assert.Equal("Menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void BuyProduct() {
+		Intro();
+		string[] products = { "Noads", "trucks", "levels" }, skus = { ".noads ", ".unlockallplanes ", ".unlockalllevelsandplanes " };
+		for (int i = 0; i < 3; i++) {
+			// A tap holds the press for two frames.
+			TapOn(products[i]);
+			TapOn(products[i]);
+			Assert.Equal(2, Count(skus[i] + "unpaid"));
+			Assert.NotNull(GameObject.Find("lock" + (i + 1)));
+			Billing.paid = true;
+			TapOn(products[i]);
+			Assert.Null(GameObject.Find("lock" + (i + 1)));
+			TapOn(products[i]);
+			Assert.Equal(3, Count(skus[i]));
+			Billing.paid = false;
+		}
+	}
+
+	[Fact]
+	public void MoreGames() {
+		Intro();
+		TapOn("mgames");
+		Assert.Equal(1, Count("OpenURL market://search?q=pub:"));
 	}
 }
