@@ -12,7 +12,6 @@ public static class Program {
 		Screen.height = int.Parse(size[1]);
 		if (args[0] == "gear") {
 			GameObject lever = BuildGear(int.Parse(args[2]));
-			Engine.Frame(new Vector2(), false);
 			PrintLever(lever);
 			foreach (string a in args.Skip(3)) {
 				Console.WriteLine("drag " + a);
@@ -23,9 +22,7 @@ public static class Program {
 			return;
 		}
 		BuildStore();
-		// The intro's last slide ends two seconds in.
-		for (int i = 0; i < 180; i++)
-			Engine.Frame(new Vector2(), false);
+		Intro();
 		foreach (GameObject o in GameObject.scene.Where(o => o.guiTexture != null))
 			Console.WriteLine(o.name + " " + Pixels(o.guiTexture.GetScreenRect()));
 		foreach (string a in args.Skip(2)) {
@@ -52,7 +49,13 @@ public static class Program {
 		new GameObject("Store").AddComponent<Store>();
 	}
 
-	// The slot, and in front of it the lever, which changetexture moves.
+	// The intro's last slide ends two seconds in.
+	public static void Intro() {
+		for (int i = 0; i < 180; i++)
+			Engine.Frame(new Vector2(), false);
+	}
+
+	// The slot, and in front of it the lever, which changetexture moves; then Start runs.
 	public static GameObject BuildGear(int level) {
 		GameObject.scene.Clear();
 		JControlledCar.currentlevel = level;
@@ -62,6 +65,7 @@ public static class Program {
 		changetexture gear = lever.AddComponent<changetexture>();
 		gear.gear = lever;
 		gear.gearset = slot.guiTexture;
+		Engine.Frame(new Vector2(), false);
 		return lever;
 	}
 

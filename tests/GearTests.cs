@@ -9,16 +9,10 @@ public class GearTests {
 		Screen.height = 720;
 	}
 
-	static GameObject Open(int level) {
-		GameObject lever = Program.BuildGear(level);
-		Engine.Frame(new Vector2(), false);
-		return lever;
-	}
-
 	[Fact]
 	public void LeverAppears() {
 		foreach (int level in new[] { 3, 9, 1 }) {
-			GUITexture lever = Open(level).guiTexture;
+			GUITexture lever = Program.BuildGear(level).guiTexture;
 			Assert.Equal(level == 1 ? "bup" : "bup1", lever.texture.name);
 			// Two thirds up the slot.
 			Assert.Equal(GameObject.Find("gearset").guiTexture.pixelInset.height / 1.5f, lever.GetScreenRect().y);
@@ -30,7 +24,7 @@ public class GearTests {
 	public void DriveAndLift() {
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
-		GUITexture lever = Open(1).guiTexture;
+		GUITexture lever = Program.BuildGear(1).guiTexture;
 		float rest = lever.GetScreenRect().y;
 		Program.Tap(new Vector2(20, 150));
 		Program.Drag(new Vector2(20, 150), new Vector2(20, 70));

@@ -19,11 +19,6 @@ public class StoreTests {
 		Program.BuildStore();
 	}
 
-	static void Intro() {
-		for (int i = 0; i < 180; i++)
-			Engine.Frame(new Vector2(), false);
-	}
-
 	int Count(string text) {
 		return output.ToString().Split(text).Length - 1;
 	}
@@ -49,7 +44,7 @@ public class StoreTests {
 		foreach (string product in new[] { "Noads", "trucks", "levels" })
 			Assert.Equal("284x320", Size(product));
 		Assert.Equal("320x72", Size("title"));
-		Intro();
+		Program.Intro();
 		string targets = "title .79 innerbox .079 home .12 mgames .12 facebook .06 lvltext .67 leveltext .75 lBorad 0 google .09 Achievements 0 completetext .2 Noads .24 trucks .24 levels .24 lock1 .25 lock2 .25 lock3 .25";
 		string[] t = targets.Split(' ');
 		for (int i = 0; i < t.Length; i += 2)
@@ -61,7 +56,7 @@ public class StoreTests {
 
 	[Fact]
 	public void HomeLoadsMenu() {
-		Intro();
+		Program.Intro();
 		Program.Tap(new Vector2(100, 600));
 		Assert.Null(Application.loadedLevelName);
 		TapOn("home");
@@ -70,7 +65,7 @@ public class StoreTests {
 
 	[Fact]
 	public void BuyProduct() {
-		Intro();
+		Program.Intro();
 		string[] products = { "Noads", "trucks", "levels" }, skus = { ".noads ", ".unlockallplanes ", ".unlockalllevelsandplanes " };
 		for (int i = 0; i < 3; i++) {
 			// A tap holds the press for two frames.
@@ -89,8 +84,10 @@ public class StoreTests {
 
 	[Fact]
 	public void MoreGames() {
-		Intro();
+		Program.Intro();
 		TapOn("mgames");
 		Assert.Equal(1, Count("OpenURL market://search?q=pub:"));
+		TapOn("mgames");
+		Assert.Equal(2, Count("OpenURL market://search?q=pub:"));
 	}
 }
