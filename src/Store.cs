@@ -23,7 +23,7 @@ public class Store : MonoBehaviour {
 	/// Only the y of each of these positions is used, as the MoveTo target; x and z are never read.
 	/// </summary>
 	private Vector3 _titlePos=new Vector3(.12f,0.79f, 1f);
-	private Vector3 _lvlconboxpos=new Vector3(.01f,.079f, 1f);
+	private Vector3 _lvlcomboxpos=new Vector3(.01f,.079f, 1f);
 	private Vector3 _homepos=new Vector3(0.3f,0.12f, 1f);
 	private Vector3 _mgamespos=new Vector3(0.37f,0.12f, 1f);
 	private Vector3 _nextpos=new Vector3(0.44f,0.075f, 1f);
@@ -111,7 +111,7 @@ public class Store : MonoBehaviour {
 		// in.
 		iTween.ScaleTo(title.gameObject,iTween.Hash("x",0.1,"y",0.1,"time",1,"delay",0,"easetype","easeOutElastic"));
 		iTween.MoveTo(title.gameObject,iTween.Hash("y",_titlePos.y,"time",1,"delay",0,"easetype","easeOutElastic"));
-		iTween.MoveTo(lvlcombox.gameObject,iTween.Hash("y",_lvlconboxpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
+		iTween.MoveTo(lvlcombox.gameObject,iTween.Hash("y",_lvlcomboxpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
 		iTween.MoveTo(home.gameObject,iTween.Hash("y",_homepos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
 		iTween.MoveTo(mgames.gameObject,iTween.Hash("y",_mgamespos.y,"time",1,"delay",1,"easetype","easeOutQuint"));
 		iTween.MoveTo(fb.gameObject,iTween.Hash("y",_fbpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
