@@ -7,7 +7,7 @@ using UnityEngine;
 public class Store : MonoBehaviour {
 	
 	private GUITexture background;
-	private GUITexture brsh;
+	private GUITexture completetext;
 	private GUITexture lboard;
 	private GUITexture google;
 	private GUITexture achiev;
@@ -33,7 +33,7 @@ public class Store : MonoBehaviour {
 	private Vector3 _lboardpos=new Vector3(.01f,0f, 1f);
 	private Vector3 _googlepos=new Vector3(.632f,0.09f, 1f);
 	private Vector3 _achpos=new Vector3(.1f,0f, 1f);
-	private Vector3 _brshpos=new Vector3(.2f,0.2f, 1f);
+	private Vector3 _completetextpos=new Vector3(.2f,0.2f, 1f);
 	private GUITexture noads;
 	private GUITexture trucks;
 	private GUITexture levels;
@@ -62,8 +62,8 @@ public class Store : MonoBehaviour {
 		background=GameObject.Find("BG").guiTexture;
 		// Insets are in pixels, so a 1920x1080 screen gives the background a full 1920x1080 rect.
 		background.pixelInset=new Rect(0,0,Screen.width,Screen.height);
-		brsh=GameObject.Find("completetext").guiTexture;
-		brsh.pixelInset=new Rect(0,0,Screen.width/1.75f,Screen.height/2);
+		completetext=GameObject.Find("completetext").guiTexture;
+		completetext.pixelInset=new Rect(0,0,Screen.width/1.75f,Screen.height/2);
 
 		title=GameObject.Find("title").guiTexture;
 		title.pixelInset=new Rect(0,0,Screen.width/4,Screen.height/10);
@@ -120,7 +120,7 @@ public class Store : MonoBehaviour {
 		iTween.MoveTo(lboard.gameObject,iTween.Hash("y",_lboardpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
 		iTween.MoveTo(google.gameObject,iTween.Hash("y",_googlepos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
 		iTween.MoveTo(achiev.gameObject,iTween.Hash("y",_achpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
-		iTween.MoveTo(brsh.gameObject,iTween.Hash("y",_brshpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
+		iTween.MoveTo(completetext.gameObject,iTween.Hash("y",_completetextpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
 
 		iTween.MoveTo(noads.gameObject,iTween.Hash("y",_noadspos.y,"time",0.75f,"delay",1,"easetype","easeOutQuint"));
 		iTween.MoveTo(trucks.gameObject,iTween.Hash("y",_truckspos.y,"time",0.75f,"delay",1,"easetype","easeOutQuint"));
