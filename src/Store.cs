@@ -132,7 +132,7 @@ public class Store : MonoBehaviour {
 		iTween.MoveTo(lockTex3.gameObject,iTween.Hash("y",_lock3pos.y,"time",0.75f,"delay",1,"easetype","easeOutQuint"));
 	}
 	private int nextlevel;
-	private bool onTimeclick;
+	private bool productclicked;
 	private bool mgamesclicked;
 	void Update () {
 		// GetMouseButton is true on every frame while held, so MovementControl runs repeatedly
@@ -141,7 +141,7 @@ public class Store : MonoBehaviour {
 			MovementControl(Input.mousePosition);
 		}
 		else {
-			onTimeclick=false;
+			productclicked=false;
 			mgamesclicked=false;
 		}
 	}
@@ -160,21 +160,21 @@ public class Store : MonoBehaviour {
 		}
 		// A product reacts only while its lock icon is active, so a hidden lock means the item is
 		// already owned.
-		if(noads.GetScreenRect().Contains(position) && !onTimeclick && lockTex1.gameObject.activeInHierarchy)
+		if(noads.GetScreenRect().Contains(position) && !productclicked && lockTex1.gameObject.activeInHierarchy)
 		{
-			onTimeclick=true;
+			productclicked=true;
 			if(Billing.Purchase(skus[0]))
 				lockTex1.gameObject.SetActive(false);
 		}
-		if(trucks.GetScreenRect().Contains(position) && !onTimeclick && lockTex2.gameObject.activeInHierarchy)
+		if(trucks.GetScreenRect().Contains(position) && !productclicked && lockTex2.gameObject.activeInHierarchy)
 		{
-			onTimeclick=true;
+			productclicked=true;
 			if(Billing.Purchase(skus[1]))
 				lockTex2.gameObject.SetActive(false);
 		}
-		if(levels.GetScreenRect().Contains(position) && !onTimeclick && lockTex3.gameObject.activeInHierarchy)
+		if(levels.GetScreenRect().Contains(position) && !productclicked && lockTex3.gameObject.activeInHierarchy)
 		{
-			onTimeclick=true;
+			productclicked=true;
 			if(Billing.Purchase(skus[2]))
 				lockTex3.gameObject.SetActive(false);
 		}
